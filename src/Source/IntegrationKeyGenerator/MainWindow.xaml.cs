@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using System.Windows;
+
+namespace IntegrationKeyGenerator
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            SettingsViewModel vm = new SettingsViewModel();
+            this.DataContext = vm;
+        }
+    }
+}
