@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using System.Text;
 using PTC;
 using Xunit;
@@ -7,15 +8,30 @@ namespace IntegrationKeyGenerator.Tests
 {
     public class CryptoTests
     {
+        private static readonly byte[] testKey = new byte[32];
+
+        public CryptoTests()
+        {
+            testKey[0] = 1;
+            Environment.SetEnvironmentVariable("PTC_INTEGRATION_KEY", Convert.ToBase64String(testKey));
+        }
+
         [Fact]
-        public void EncryptHidesPasswordAndIsRepeatable()
+        public void EncryptHidesPasswordAndCanBeDecrypted()
         {
             string encrypted = Crypto.Encrypt("secret password");
             byte[] bytes = Convert.FromBase64String(encrypted);
             Assert.DoesNotContain("secret password", Encoding.Latin1.GetString(bytes));
 
-            Assert.Equal(encrypted, Crypto.Encrypt("secret password"));
-            Assert.NotEqual(encrypted, Crypto.Encrypt("other password"));
+            // The IV comes first; the integration decrypts the rest with the key
+            byte[] iv = new byte[16];
+            Array.Copy(bytes, iv, 16);
+            using (Aes aes = Aes.Create())
+            using (ICryptoTransform decryptor = aes.CreateDecryptor(testKey, iv))
+            {
+                Assert.Equal("secret password", Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, 16, bytes.Length - 16)));
+            }
+            Assert.NotEqual(encrypted, Crypto.Encrypt("secret password"));
             Assert.NotEmpty(Convert.FromBase64String(Crypto.Encrypt("")));
         }
 
@@ -29,6 +45,9 @@ namespace IntegrationKeyGenerator.Tests
             Assert.NotEqual(key, crypto.CreateIntegrationCredential("ab", "d"));
             Assert.NotEqual(key, crypto.CreateIntegrationCredential("xb", "c"));
             Assert.NotEqual(key, crypto.CreateIntegrationCredential("a", "bc"));
+
+            Environment.SetEnvironmentVariable("PTC_INTEGRATION_KEY", Convert.ToBase64String(new byte[32]));
+            Assert.NotEqual(key, crypto.CreateIntegrationCredential("ab", "c"));
         }
     }
 }
