@@ -11,8 +11,7 @@ namespace IntegrationKeyGenerator
         public MainWindow()
         {
             InitializeComponent();
-            SettingsViewModel vm = new SettingsViewModel();
-            this.DataContext = vm;
+            this.DataContext = new SettingsViewModel();
         }
     }
 }

@@ -99,12 +99,11 @@ namespace IntegrationKeyGenerator
                 throw new Exception("Invalid command state");
             }
             
-            Password = (passwordText).Password;
-            PTC.Crypto crypto = new PTC.Crypto();
+            Password = passwordText.Password;
             // Get the encrypted password
             EncryptedPassword = PTC.Crypto.Encrypt(Password);
             // Generate an integration ID
-            SecurityKey = crypto.CreateIntegrationCredential(UserName, Password);
+            SecurityKey = new PTC.Crypto().CreateIntegrationCredential(UserName, Password);
             
         }
 
