@@ -25,11 +25,11 @@ namespace IntegrationKeyGenerator.Tests
 
             // The IV comes first; the integration decrypts the rest with the key
             byte[] iv = new byte[16];
-            Array.Copy(bytes, iv, 16);
+            Array.Copy(bytes, iv, iv.Length);
             using (Aes aes = Aes.Create())
             using (ICryptoTransform decryptor = aes.CreateDecryptor(testKey, iv))
             {
-                Assert.Equal("secret password", Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, 16, bytes.Length - 16)));
+                Assert.Equal("secret password", Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, iv.Length, bytes.Length - iv.Length)));
             }
             Assert.NotEqual(encrypted, Crypto.Encrypt("secret password"));
             Assert.NotEmpty(Convert.FromBase64String(Crypto.Encrypt("")));
