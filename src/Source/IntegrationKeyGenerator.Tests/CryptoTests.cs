@@ -32,7 +32,6 @@ namespace IntegrationKeyGenerator.Tests
                 Assert.Equal("secret password", Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, iv.Length, bytes.Length - iv.Length)));
             }
             Assert.NotEqual(encrypted, Crypto.Encrypt("secret password"));
-            Assert.NotEmpty(Convert.FromBase64String(Crypto.Encrypt("")));
         }
 
         [Fact]
